@@ -1,0 +1,7 @@
+namespace Bralavia.Business.Common.Domain.Entities
+{
+    public class Points
+    {
+        public decimal Value { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the maker's core framework Bralavia.Core, written from this library's calls.
+using Bralavia.Core.UseCases.Interfaces;
+
+namespace Bralavia.Core.UseCases.Entities
+{
+    public class MessageError : IMessageError
+    {
+        public string Code { get; set; }
+
+        public string Value { get; set; }
+    }
+}

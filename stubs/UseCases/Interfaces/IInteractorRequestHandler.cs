@@ -1,0 +1,8 @@
+// Stand-in for the maker's core framework Bralavia.Core, written from this library's calls.
+namespace Bralavia.Core.UseCases.Interfaces
+{
+    public interface IInteractorRequestHandler<TIn, TOut>
+    {
+        IRequestResult<TOut> Handle(TIn data);
+    }
+}
