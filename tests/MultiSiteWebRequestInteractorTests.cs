@@ -27,7 +27,7 @@ namespace Bralavia.Business.Common.Tests
             return interactor.Handle(new WebRequestInDto()
             {
                 Method = "GET",
-                UriRequest = new Uri(uri),
+                UriRequest = uri == null ? null : new Uri(uri, UriKind.RelativeOrAbsolute),
                 Headers = new Dictionary<string, IEnumerable<string>> { ["Accept"] = new[] { "application/json" } }
             });
         }
@@ -51,6 +51,18 @@ namespace Bralavia.Business.Common.Tests
 
             Assert.Equal("3", error.Code);
             Assert.Equal(message, error.Value);
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("http://center.invalid/api/sites")]
+        [InlineData("/api/sites/7/players/3")]
+        public void ARequestUriThatNamesNoSiteGetsAnErrorResult(string uri)
+        {
+            var error = (IMessageError)Assert.Single(Handle(true, uri).Messages);
+
+            Assert.Equal("3", error.Code);
+            Assert.Equal("The request URI does not name a site.", error.Value);
         }
 
         [Fact]

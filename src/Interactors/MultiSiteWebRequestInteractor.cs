@@ -40,6 +40,13 @@ namespace Bralavia.Business.Common.UseCases.Interactors
                 return _resultBuilder.Create();
             }
 
+            if (data.UriRequest == null || !data.UriRequest.IsAbsoluteUri || data.UriRequest.Segments.Length <= SITE_NUMBER_SEGMENT)
+            {
+                _resultBuilder.AddMessageError("3", "The request URI does not name a site.");
+
+                return _resultBuilder.Create();
+            }
+
             int idSite = GetSiteId(data.UriRequest);
 
             Site site = _repository.GetById(idSite);
