@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Bralavia.Business.Common.Tests
 {
-    // An HTTP server on 127.0.0.1 at a free port: it answers a JSON array of two items, or status 500 on /fail.
+    // An HTTP server on 127.0.0.1 at a free port: it answers a JSON array of two items, status 500 on /fail, or 204 and no body on /empty.
     public sealed class JsonServer : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
@@ -33,8 +33,14 @@ namespace Bralavia.Business.Common.Tests
             {
                 var context = await _listener.GetContextAsync();
                 LastRequest = context.Request;
-                context.Response.StatusCode = context.Request.Url.AbsolutePath == "/fail" ? 500 : 200;
-                await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes("[{\"id\":1,\"name\":\"a\"},{\"id\":2,\"name\":\"b\"}]"));
+                var path = context.Request.Url.AbsolutePath;
+                context.Response.StatusCode = path == "/fail" ? 500 : path == "/empty" ? 204 : 200;
+
+                if (path != "/empty")
+                {
+                    await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes("[{\"id\":1,\"name\":\"a\"},{\"id\":2,\"name\":\"b\"}]"));
+                }
+
                 context.Response.Close();
             }
         }

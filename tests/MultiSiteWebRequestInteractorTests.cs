@@ -32,14 +32,16 @@ namespace Bralavia.Business.Common.Tests
             });
         }
 
-        [Fact]
-        public void TheRequestIsSentToTheSiteNamedInItsPath()
+        [Theory]
+        [InlineData("http://center.invalid/api/sites/7/players/3?x=1", "/api/players/3?x=1")]
+        [InlineData("http://center.invalid/api/sites/7?x=1", "/api/?x=1")]
+        public void TheRequestIsSentToTheSiteNamedInItsPath(string uri, string sent)
         {
-            var result = Handle(true, "http://center.invalid/api/sites/7/players/3?x=1");
+            var result = Handle(true, uri);
 
             Assert.Empty(result.Messages);
             Assert.Equal(2, result.Values.Count());
-            Assert.Equal("/api/players/3?x=1", _server.LastRequest.RawUrl);
+            Assert.Equal(sent, _server.LastRequest.RawUrl);
         }
 
         [Theory]

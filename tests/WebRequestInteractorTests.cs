@@ -37,6 +37,15 @@ namespace Bralavia.Business.Common.Tests
             Assert.Equal("42", _server.LastRequest.Headers["X-Trace"]);
         }
 
+        [Fact]
+        public void ASuccessWithNoBodyGivesNoValuesAndNoMessages()
+        {
+            var result = Handle(Request("DELETE", "/empty", "{\"id\":1}"));
+
+            Assert.Empty(result.Values);
+            Assert.Empty(result.Messages);
+        }
+
         [Theory]
         [InlineData("FETCH", "/items", "{}", true, "method")]
         [InlineData("GET", "/a b", null, true, "uriRequest")]

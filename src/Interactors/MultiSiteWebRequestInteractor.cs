@@ -66,7 +66,7 @@ namespace Bralavia.Business.Common.UseCases.Interactors
 
         private static int GetSiteId(Uri uri)
         {
-            int.TryParse(uri.Segments[SITE_NUMBER_SEGMENT].Remove((uri.Segments[SITE_NUMBER_SEGMENT].Length - 1), 1), out var siteId);
+            int.TryParse(uri.Segments[SITE_NUMBER_SEGMENT].TrimEnd('/'), out var siteId);
 
             return siteId;
         }

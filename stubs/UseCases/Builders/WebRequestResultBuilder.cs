@@ -14,6 +14,11 @@ namespace Bralavia.Core.UseCases.Builders
 
         public void AddJsonRequestResult(Task<string> task)
         {
+            if (string.IsNullOrEmpty(task.Result))
+            {
+                return;
+            }
+
             var root = JsonDocument.Parse(task.Result).RootElement;
             var elements = root.ValueKind == JsonValueKind.Array ? root.EnumerateArray().ToArray() : new[] { root };
 
