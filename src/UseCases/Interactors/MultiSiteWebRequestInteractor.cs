@@ -77,7 +77,7 @@ namespace Bralavia.Business.Common.UseCases.Interactors
 
             for (int i = 0; i < uri.Segments.Length; i++)
             {
-                if (i != 2 && i != 3)
+                if (i != 2 && i != SITE_NUMBER_SEGMENT)
                 {
                     urlBase += uri.Segments[i];
                 }
